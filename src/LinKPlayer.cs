@@ -228,9 +228,9 @@ namespace WindowsFormsApplication1
 
                 int IndNum = 0;  //итератор
                 int Quaty = 0;
-                // Each backslash in the page path is one level; climbing count - 1 levels with
+                // Each separator in the page path is one level; climbing count - 1 levels with
                 // "../" reaches the drive root from the page folder.
-                int Quatt = TextEdit.QuantityOf('\\', IndFile);
+                int Quatt = TextEdit.QuantityOf(Path.DirectorySeparatorChar, IndFile);
 
                 int Jst = FindNButtnJs(Button);
 
@@ -250,15 +250,15 @@ namespace WindowsFormsApplication1
                     for (; Quaty < Quatt - 1; Quaty++) Rel += "../"; //формиаруем относительный путь для файлов
 
                     // For a different drive one more "../" is added and the full path, drive
-                    // letter included, is kept. On the same drive the first three characters, such
-                    // as "E:\", are dropped.
+                    // letter included, is kept. On the same drive the root, such as "E:\" or "/",
+                    // is dropped.
                     if (!FileEdit.DiskSame(FLList.File, LinkFile.Text))
 
                         Rel = Rel + "../" + FLList.File; //если только в случае разных дисков    
 
                     else
 
-                        Rel += FLList.File.Substring(3);   //на всякий случай
+                        Rel += FLList.File.Substring(Path.GetPathRoot(FLList.File).Length);   //на всякий случай
 
                     Rel = Rel.Replace('\\', '/');                 //преобразуем обратные слэши в прямые   
 
@@ -365,11 +365,6 @@ namespace WindowsFormsApplication1
             AllowDrop = true;
             richTextBoxInfo.AllowDrop = true;
             rTBFile.AllowDrop = true;
-
-            // InitializeComponent already attaches these two form handlers, so every form-level
-            // drag event runs each one twice.
-            DragEnter += new DragEventHandler(WindowsForm_DragEnter);
-            DragDrop += new DragEventHandler(WindowsForm_DragDrop);
 
             richTextBoxInfo.DragEnter += new DragEventHandler(WindowsForm_DragEnter);
             richTextBoxInfo.DragDrop += new DragEventHandler(WindowsForm_DragDrop);
@@ -527,17 +522,16 @@ namespace WindowsFormsApplication1
 
             bool rez = false;
 
-            // Only paths with a \LINK\ folder are accepted, because the script and page paths are
+            // Only paths with a LINK folder are accepted, because the script and page paths are
             // derived from it.
-            if ((File.Length != 0) && File.IndexOf(@"\LINK\") > -1)
+            if ((File.Length != 0) && File.IndexOf(Path.DirectorySeparatorChar + "LINK" + Path.DirectorySeparatorChar) > -1)
             {
 
-                // The +5 cuts just after "\LINK", with no trailing slash; the DATA paths below add
-                // their own leading backslash.
-                JsFile = File.Substring(0, File.IndexOf(@"\LINK") + 5);
+                // The +5 cuts just after the separator and "LINK", with no trailing separator.
+                JsFile = File.Substring(0, File.IndexOf(Path.DirectorySeparatorChar + "LINK") + 5);
 
-                IndFile = JsFile + "\\DATA\\Js\\player\\audio-player-html5\\index.html";
-                JsFile += "\\DATA\\Js\\player\\audio-player-html5\\js\\index.js"; //отрезаем файл
+                IndFile = Path.Combine(JsFile, "DATA", "Js", "player", "audio-player-html5", "index.html");
+                JsFile = Path.Combine(JsFile, "DATA", "Js", "player", "audio-player-html5", "js", "index.js"); //отрезаем файл
 
                 richTextBoxInfo.Text += "\n" + JsFile + "\n" + IndFile;
 
@@ -938,10 +932,10 @@ namespace WindowsFormsApplication1
         private void DefaulttList_Click(object sender, EventArgs e)
         {
 
-            // The +6 keeps "\LINK\", so sdir ends in the LINK folder with a trailing backslash
-            // before DATA is appended. LinkFile must contain "\LINK" or Substring throws.
-            string sdir = LinkFile.Text.Substring(0, LinkFile.Text.IndexOf(@"\LINK") + 6);
-            sdir += "DATA\\Js\\player\\Data";
+            // The +6 keeps the LINK folder with its trailing separator before DATA is appended.
+            // LinkFile must contain a LINK folder or Substring throws.
+            string sdir = LinkFile.Text.Substring(0, LinkFile.Text.IndexOf(Path.DirectorySeparatorChar + "LINK") + 6);
+            sdir = Path.Combine(sdir, "DATA", "Js", "player", "Data");
 
             rTBFile.Clear(); FileList.Clear(); ClearJsDefPlList(); FileSearch(@sdir, 1);
 
@@ -976,7 +970,7 @@ namespace WindowsFormsApplication1
                     // Default entries point at ../Data/ plus the bare file name, relative to the
                     // player page, so only files directly in the Data folder are listed
                     // (FileSearch level 1).
-                    JsList.Insert(Jsd + Jst, "  {'icon': iconImage, 'title': '" + FLList.Name + "', 'file': '../Data/" + TextEdit.LastOf(FLList.File, '\\') + "'},");
+                    JsList.Insert(Jsd + Jst, "  {'icon': iconImage, 'title': '" + FLList.Name + "', 'file': '../Data/" + TextEdit.LastOf(FLList.File, Path.DirectorySeparatorChar) + "'},");
 
                     richTextBoxInfo.Text += FLList.Name + "\n";
 
@@ -1008,10 +1002,10 @@ namespace WindowsFormsApplication1
 
 
 
-            if (LinkFile.Text.IndexOf(@"\LINK") > 0)
+            if (LinkFile.Text.IndexOf(Path.DirectorySeparatorChar + "LINK") > 0)
             {
 
-                String SDir = LinkFile.Text.Substring(0, LinkFile.Text.IndexOf(@"\LINK") + 6) + "DATA\\Js\\player\\Data";
+                String SDir = Path.Combine(LinkFile.Text.Substring(0, LinkFile.Text.IndexOf(Path.DirectorySeparatorChar + "LINK") + 6), "DATA", "Js", "player", "Data");
 
                 if (System.IO.Directory.Exists(SDir))
                 {
@@ -1056,7 +1050,7 @@ namespace WindowsFormsApplication1
                 foreach (var vDir in DI.GetDirectories())
                 {
 
-                    DName = FileEdit.DirFile(MDir, vDir.ToString());
+                    DName = FileEdit.DirFile(MDir, vDir.Name);
 
                     // Each subfolder rebuilds FileList, and the button gets its own copied list,
                     // so buttons do not share entries.
@@ -1086,7 +1080,7 @@ namespace WindowsFormsApplication1
 
                         }
 
-                        AddButtn(vDir.ToString(), FilesList);
+                        AddButtn(vDir.Name, FilesList);
 
                     }
 
@@ -1355,14 +1349,14 @@ namespace WindowsFormsApplication1
                 string Abl = "";
 
                 // Same rule as in AddFilesInButtn. For a page four folders deep,
-                // E:\A\B\C\index.html has 4 backslashes, giving "../../../" before the path
-                // without its drive prefix.
-                for (int a = 0; a < TextEdit.QuantityOf('\\', IndFile) - 1; a++) Abl += "../";
+                // E:\A\B\C\index.html has 4 separators, giving "../../../" before the path
+                // without its root.
+                for (int a = 0; a < TextEdit.QuantityOf(Path.DirectorySeparatorChar, IndFile) - 1; a++) Abl += "../";
 
                 if (!FileEdit.DiskSame(HtmFile, LinkFile.Text))
                     HtmFile = "../" + Abl + HtmFile;
                 else
-                    HtmFile = Abl + HtmFile.Substring(3);   //на всякий случай
+                    HtmFile = Abl + HtmFile.Substring(Path.GetPathRoot(HtmFile).Length);   //на всякий случай
 
                 HtmFile = HtmFile.Replace('\\', '/');                 //преобразуем обратные слэши в прямые   
 
@@ -1414,7 +1408,7 @@ namespace WindowsFormsApplication1
                     fnd = false;
 
                     // Matching is against the lowered extension, but the LINK.HTM name check is
-                    // exact-case. Dropped files skip TextCorrect, unlike scanned ones.
+                    // exact-case.
                     foreach (var fs_lst in file_sp) if (Path.GetExtension(file).ToLower() == fs_lst) fnd = true;
 
                     richTextBoxInfo.Text = Path.GetExtension(file).ToLower();
@@ -1426,7 +1420,7 @@ namespace WindowsFormsApplication1
                         else
                         {
 
-                            FileListClass FLCl = new FileListClass(Path.GetFileNameWithoutExtension(file), file, Path.GetExtension(file));
+                            FileListClass FLCl = new FileListClass(TextEdit.TextCorrect(Path.GetFileNameWithoutExtension(file)), file, Path.GetExtension(file));
 
                             FileList.Add(FLCl);
                             richTextBoxInfo.Text += "\n" + file;
