@@ -39,7 +39,10 @@ namespace WindowsFormsApplication1
         public string GetAutoLoadeFirstFile()
         {
             foreach (var Dir in new[] { Directory.GetCurrentDirectory(), AppDomain.CurrentDomain.BaseDirectory })
-                if (File.Exists(Path.Combine(Dir, ALFile))) return Path.GetFullPath(Path.Combine(Dir, ALFile));
+            {
+                String Fl = Path.Combine(Dir, ALFile);
+                if (File.Exists(Fl)) return Fl;
+            }
 
             return "";
         }
