@@ -723,11 +723,12 @@ namespace WindowsFormsApplication1
             int fnd = -1;
 
             for (int a = 0; a < JsList.Count; a++)
-                if (JsList[a].IndexOf("getElementById('" + buttn + "')") > -1)
+                if (JsList[a].IndexOf("getElementById('" + buttn.ToLower().Replace("'", "%27").Replace(" ", "") + "')") > -1)
                 {
-                    // The offset 4 assumes the handler keeps its generated shape: getElementById
-                    // line, preventDefault, delall, update([, then the first entry. Returns -1
-                    // when the button id is absent.
+                    // The name is looked up under the id that AddButtn makes of it. The offset 4
+                    // assumes the handler keeps its generated shape: getElementById line,
+                    // preventDefault, delall, update([, then the first entry. Returns -1 when the
+                    // button id is absent.
                     fnd = a + 4;
                     break;
                 }
@@ -834,8 +835,9 @@ namespace WindowsFormsApplication1
                 if (item == "  playList: [") From = a;
                 // From holds the 1-based line number of the "  playList: [" line, which is also
                 // the 0-based index of the first entry below it. To is the 0-based index of the
-                // closing "]" line.
-                if ((From > 0) && (item.IndexOf("]") > -1)) { To = a - 1; break; }
+                // closing line, the first that starts with "]", so a "]" inside an entry does not
+                // end the list.
+                if ((From > 0) && item.TrimStart().StartsWith("]")) { To = a - 1; break; }
 
             }
 
@@ -852,12 +854,12 @@ namespace WindowsFormsApplication1
 
             var Jst = FindNButtnJs(buttn);
 
-            // The loop stops on the first line containing "]", so it assumes that line exists
+            // The loop stops on the first line starting with "]", so it assumes that line exists
             // after Jst; if FindNButtnJs returned -1 the index is out of range.
-            while (JsList[Jst].IndexOf("]") < 0)
+            while (!JsList[Jst].StartsWith("]"))
             {
 
-                if (JsList[Jst].IndexOf("]") < 0) JsList.RemoveAt(Jst);
+                if (!JsList[Jst].StartsWith("]")) JsList.RemoveAt(Jst);
 
             }
 
@@ -915,9 +917,10 @@ namespace WindowsFormsApplication1
             bool rez = false;
 
             // Removes every line after the "// TEST: update playlist" marker, so all generated
-            // handlers must stay below it. If the marker is missing FindNJs returns -1 and the
-            // whole script is emptied.
-            for (int a = JsList.Count() - 1; a > FindNJs("// TEST: update playlist"); a--)
+            // handlers must stay below it. If the marker is missing nothing is removed.
+            int FdJs = FindNJs("// TEST: update playlist");
+
+            for (int a = JsList.Count() - 1; FdJs > -1 && a > FdJs; a--)
                 JsList.RemoveAt(a);
 
             if (SaveJsFile()) rez = true;
@@ -970,7 +973,7 @@ namespace WindowsFormsApplication1
                     // Default entries point at ../Data/ plus the bare file name, relative to the
                     // player page, so only files directly in the Data folder are listed
                     // (FileSearch level 1).
-                    JsList.Insert(Jsd + Jst, "  {'icon': iconImage, 'title': '" + FLList.Name + "', 'file': '../Data/" + TextEdit.LastOf(FLList.File, Path.DirectorySeparatorChar) + "'},");
+                    JsList.Insert(Jsd + Jst, "  {'icon': iconImage, 'title': '" + FLList.Name + "', 'file': '../Data/" + TextEdit.TextCorrect(TextEdit.LastOf(FLList.File, Path.DirectorySeparatorChar)) + "'},");
 
                     richTextBoxInfo.Text += FLList.Name + "\n";
 

@@ -138,12 +138,13 @@ namespace LinKPlayer.Tests
         [Fact]
         public void DefListWritesDataFilesOnce()
         {
+            File.WriteAllText(Path.Combine(Dir, "LINK", "DATA", "Js", "player", "Data", "Don't [b].mp3"), "");
             Start(LinkHtm);
             Click("DefaultList");
             Click("DefaultList");
 
-            Assert.Equal(new[] { "  {'icon': iconImage, 'title': 'one', 'file': '../Data/one.mp3'},", "  {'icon': iconImage, 'title': 'two', 'file': '../Data/two.mp3'}," },
-                Between(JsFile, "  playList: [", "]"));
+            Assert.Equal(new[] { "  {'icon': iconImage, 'title': 'Don%27t [b]', 'file': '../Data/Don%27t [b].mp3'},", "  {'icon': iconImage, 'title': 'one', 'file': '../Data/one.mp3'},", "  {'icon': iconImage, 'title': 'two', 'file': '../Data/two.mp3'}," },
+                Between(JsFile, "  playList: [", "  ]"));
         }
 
         [Fact]
@@ -165,6 +166,13 @@ namespace LinKPlayer.Tests
             Assert.DoesNotContain("jazzclub", File.ReadAllText(IndFile) + File.ReadAllText(JsFile));
             Assert.Single(File.ReadAllLines(IndFile), x => x.StartsWith("<button id=\"rock\""));
             Assert.Single(File.ReadAllLines(JsFile), x => x.Contains("getElementById('rock')"));
+
+            //без метки скрипт остаётся
+            File.WriteAllLines(JsFile, File.ReadAllLines(JsFile).Where(x => x != "// TEST: update playlist"));
+            C("LinkFile").Text = "";
+            C("LinkFile").Text = LinkHtm;
+            Click("MList");
+            Assert.Contains("  playList: [", File.ReadAllLines(JsFile));
         }
 
         [Fact]
@@ -185,18 +193,18 @@ namespace LinKPlayer.Tests
         public void PuskFillsNewListHandler()
         {
             Start(LinkHtm);
-            F.Drop(Path.Combine(Music, "Jazz Club", "Don't Stop.wav"), Path.Combine(Music, "Rock"));
+            F.Drop(Path.Combine(Music, "Jazz Club", "Don't Stop.wav"), Path.Combine(Music, "Rock"), Media("Mix [1].mp3")[0]);
             Click("Puskk");
 
-            var List = Handler("NewList");
+            var List = Handler("newlist");
             Assert.All(List, x => Assert.Matches("^  \\{'icon': iconImage, 'title': '[^']*', 'file': '[^']*'\\},$", x));
-            Assert.Equal(new[] { "Don't Stop.wav", "a.mp3", "b.mp3" }, Resolved(List).Select(Path.GetFileName).OrderBy(x => x, StringComparer.Ordinal));
+            Assert.Equal(new[] { "Don't Stop.wav", "Mix [1].mp3", "a.mp3", "b.mp3" }, Resolved(List).Select(Path.GetFileName).OrderBy(x => x, StringComparer.Ordinal));
             Assert.All(Resolved(List), x => Assert.True(File.Exists(x)));
 
             Click("ClearList");
             F.Drop(Path.Combine(Music, "Rock", "b.mp3"));
             Click("Puskk");
-            Assert.Equal(new[] { Path.Combine(Music, "Rock", "b.mp3") }, Resolved(Handler("NewList")));
+            Assert.Equal(new[] { Path.Combine(Music, "Rock", "b.mp3") }, Resolved(Handler("newlist")));
         }
 
         [Fact]

@@ -20,7 +20,7 @@ var def = {
   ]
 };
 AP.update(def.playList);
-document.getElementById('NewList').addEventListener('click', function(e) {
+document.getElementById('newlist').addEventListener('click', function(e) {
 e.preventDefault();
 AP.delall();
 AP.update([
