@@ -124,7 +124,7 @@ namespace WindowsFormsApplication1
             this.DefaultList.TabIndex = 32;
             this.DefaultList.Text = "DefList";
             this.DefaultList.UseVisualStyleBackColor = true;
-            this.DefaultList.Click += new System.EventHandler(this.DefaulttList_Click);
+            this.DefaultList.Click += new System.EventHandler(this.DefaultList_Click);
             // 
             // label2
             // 

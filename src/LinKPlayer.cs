@@ -932,7 +932,7 @@ namespace WindowsFormsApplication1
         /// нажатие кнопки delist - инициализация функции ClearJsDefPlList(); с вызовом FileSearch(@sdir, 0); 
         /// </summary>
 
-        private void DefaulttList_Click(object sender, EventArgs e)
+        private void DefaultList_Click(object sender, EventArgs e)
         {
 
             // The +6 keeps the LINK folder with its trailing separator before DATA is appended.
