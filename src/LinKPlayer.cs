@@ -290,11 +290,9 @@ namespace WindowsFormsApplication1
         public void ALoade() //показать ;)))
         {
 
-            string Getfile = FileEdit.AutoLoade();
-            // The file is read a second time here. The saved settings are split on '\r': line one
-            // is the LINK file and line two is the music folder. Anything with fewer parts falls
-            // through to the folder prompt.
-            string[] Gf = FileEdit.AutoLoade().Split('\r').ToArray();
+            // The saved settings are split on '\r': line one is the LINK file and line two is the
+            // music folder. Anything with fewer parts falls through to the folder prompt.
+            string[] Gf = FileEdit.AutoLoade().Split('\r');
 
             if (Gf.Count() > 1)
             {
@@ -331,12 +329,8 @@ namespace WindowsFormsApplication1
 
             richTextBoxInfo.Text = "";
 
-            bool rez = false;
-
             if (Directory.Exists(sdir))
             {
-
-                string[] file_sp = { ".HTM" };
 
                 DirectoryInfo DI = new DirectoryInfo(@sdir);
 
@@ -1388,11 +1382,6 @@ namespace WindowsFormsApplication1
             bool fnd = false;
 
             string[] file_sp = { ".mpg", ".avi", ".mp4", ".mp3", ".wav", ".webm", ".htm" };
-            string[] file_sp2 = new string[6];
-
-            Array.Copy(file_sp, file_sp2, 6);
-            Array.Copy(file_sp, 0, file_sp2, 0, 6);
-
 
             string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
 
