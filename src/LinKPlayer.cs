@@ -853,7 +853,7 @@ namespace WindowsFormsApplication1
             while (!JsList[Jst].StartsWith("]"))
             {
 
-                if (!JsList[Jst].StartsWith("]")) JsList.RemoveAt(Jst);
+                JsList.RemoveAt(Jst);
 
             }
 
