@@ -20,7 +20,7 @@ namespace WindowsFormsApplication1
             base.Dispose(disposing);
         }
 
-        #region Код, автоmatically generated Windows Forms Designer
+        #region Код, автоматически созданный конструктором форм Windows
 
         /// <summary>
         /// Требуемый метод для поддержки конструктора — не изменяйте 
