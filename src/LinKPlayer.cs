@@ -1228,11 +1228,11 @@ namespace WindowsFormsApplication1
                 // written.
                 FileStream File = new FileStream(JsFile, FileMode.Truncate,
                    FileAccess.Write, FileShare.Read);
-                StreamWriter strmdiary = new StreamWriter(File, Encoding.UTF8);
+                StreamWriter strmwriter = new StreamWriter(File, Encoding.UTF8);
 
-                foreach (var FLList in JsList) strmdiary.WriteLine(FLList);
+                foreach (var FLList in JsList) strmwriter.WriteLine(FLList);
 
-                strmdiary.Dispose();
+                strmwriter.Dispose();
 
                 rez = true;
 
@@ -1257,11 +1257,11 @@ namespace WindowsFormsApplication1
 
                 FileStream File = new FileStream(IndFile, FileMode.Truncate,
                     FileAccess.Write, FileShare.Read);
-                StreamWriter strmdiary = new StreamWriter(File, Encoding.UTF8);
+                StreamWriter strmwriter = new StreamWriter(File, Encoding.UTF8);
 
-                foreach (var FLList in IndList) strmdiary.WriteLine(FLList);
+                foreach (var FLList in IndList) strmwriter.WriteLine(FLList);
 
-                strmdiary.Dispose();
+                strmwriter.Dispose();
 
                 rez = true;
             }
