@@ -716,8 +716,10 @@ namespace WindowsFormsApplication1
 
             int fnd = -1;
 
+            string Id = TextEdit.TextCorrect(buttn.ToLower()).Replace(" ", "");
+
             for (int a = 0; a < JsList.Count; a++)
-                if (JsList[a].IndexOf("getElementById('" + TextEdit.TextCorrect(buttn.ToLower()).Replace(" ", "") + "')") > -1)
+                if (JsList[a].IndexOf("getElementById('" + Id + "')") > -1)
                 {
                     // The name is looked up under the id that AddButtn makes of it. The offset 4
                     // assumes the handler keeps its generated shape: getElementById line,
